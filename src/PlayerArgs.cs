@@ -11,14 +11,14 @@ namespace Stgpwc
     {
 
         private string _ChannelName;
-        private string _KeepOpen;
+        private string _KeepOpenValue;
         private string _WindowTitle;
         private string _Input;
 
         public PlayerArgs(string channelName, string keepOpenValue, string windowTitle, string input)
         {
             _ChannelName = channelName;
-            _KeepOpen = keepOpenValue;
+            _KeepOpenValue = keepOpenValue;
             _WindowTitle = windowTitle;
             _Input = input;
         }
@@ -27,7 +27,7 @@ namespace Stgpwc
         public string ChannelName { get => _ChannelName; }
 
         [Option("keep-open", Default = "yes", HelpText = "Do not terminate when playing or seeking beyond the end of the file.")]
-        public string KeepOpenValue { get => _KeepOpen; }
+        public string KeepOpenValue { get => _KeepOpenValue; }
 
         [Option("title", Default = null, HelpText = "Set the window title.")]
         public string WindowTitle
@@ -72,7 +72,7 @@ namespace Stgpwc
         /// <summary>
         /// The match is case-sensitive, so "Yes" or "no" gives false.
         /// </summary>
-        public bool KeepOpen { get => (_KeepOpen == "yes" || _KeepOpen == "always"); }
+        public bool KeepOpen { get => (_KeepOpenValue == "yes" || _KeepOpenValue == "always"); }
 
         /// <summary>
         /// This also changes WindowTitle, which prefers the channel name.
